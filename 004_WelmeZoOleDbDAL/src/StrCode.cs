@@ -1,0 +1,35 @@
+using System;
+
+
+namespace WelmeZo.OleDbDAL
+{
+    /// <summary>
+    /// StrCode 的摘要说明
+    /// </summary>
+    public sealed class StrCode
+    {
+        public static String StrEncode(String str)
+        {
+            str = str.Replace("&", "&amp;");
+            str = str.Replace("'", "''");
+            str = str.Replace("\"", "&quot;");
+            str = str.Replace(" ", "&nbsp;");
+            str = str.Replace("<", "&lt;");
+            str = str.Replace(">", "&gt;");
+            str = str.Replace("\n", "<br>");
+            str = str.Replace("\r\n", "");
+            return str;
+        }
+
+        public static String StrDecode(String str)
+        {
+            str = str.Replace("\n", "<br>");
+            str = str.Replace("&gt;", ">");
+            str = str.Replace("&lt;", "<");
+            str = str.Replace("&nbsp;", " ");
+            str = str.Replace("&quot;", "\"");
+            return str;
+        }
+
+    }
+}

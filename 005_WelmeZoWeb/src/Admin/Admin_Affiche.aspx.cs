@@ -1,0 +1,86 @@
+using System;
+using System.Data.SqlClient;
+using System.Web;
+using System.Web.UI;
+using System.Web.UI.WebControls;
+using System.Web.UI.HtmlControls;
+using Wuqi.Webdiyer;
+using WelmeZo.Model;
+using WelmeZo.BLL;
+
+namespace WelmeZo.Web.Admin
+{
+	/// <summary>
+	/// Admin_Affiche 的摘要说明。
+	/// </summary>
+	public class Admin_Affiche : System.Web.UI.Page
+	{
+		protected System.Web.UI.WebControls.DataGrid MyDataGrid;
+		protected System.Web.UI.HtmlControls.HtmlInputButton BtnDelAff;
+		protected Wuqi.Webdiyer.AspNetPager MyPager;
+		protected WelmeZo.BLL.GB_Affiche AfficheList = new WelmeZo.BLL.GB_Affiche();
+		protected WelmeZo.BLL.Utility RecCount = new WelmeZo.BLL.Utility();
+
+		private void Page_Load(object sender, System.EventArgs e)
+		{
+			MyPager.RecordCount = RecCount.GetRecordCount("GB_Affiche","1=1");
+			if(!IsPostBack)
+			{
+				BindData();
+			}
+		}
+		private void BindData()
+		{		
+			MyDataGrid.DataSource = AfficheList.ShowPage(10,MyPager.CurrentPageIndex,"1=1");
+			MyDataGrid.DataBind();
+
+			MyPager.CustomInfoText = "管理员总数:<font color=\"blue\"><b>" + MyPager.RecordCount.ToString() + "</b></font>";
+			MyPager.CustomInfoText += " 总页数：<font color=\"blue\"><b>" + MyPager.PageCount.ToString() + "</b></font>";
+		}
+
+		#region Web 窗体设计器生成的代码
+		override protected void OnInit(EventArgs e)
+		{
+			//
+			// CODEGEN: 该调用是 ASP.NET Web 窗体设计器所必需的。
+			//
+			InitializeComponent();
+			base.OnInit(e);
+		}
+		
+		/// <summary>
+		/// 设计器支持所需的方法 - 不要使用代码编辑器 
+		/// 修改此方法的内容。
+		/// </summary>
+		private void InitializeComponent()
+		{    
+			this.MyPager.PageChanged += new PageChangedEventHandler (this.MyPager_PageChanged);
+			this.BtnDelAff.ServerClick += new System.EventHandler(this.BtnDelAff_ServerClick);
+			this.Load += new System.EventHandler(this.Page_Load);
+
+		}
+		#endregion
+
+		private void BtnDelAff_ServerClick(object sender, System.EventArgs e)
+		{
+			foreach(DataGridItem item in MyDataGrid.Items)
+			{
+				CheckBox checkBoxDel = (CheckBox)item.FindControl("CheckBoxDel");
+
+				if (checkBoxDel.Checked)
+				{
+					string id = item.Cells[1].Text;
+					int did = int.Parse(id);
+					AfficheList.Delete(did);
+				}
+			}
+			Response.Redirect("Admin_Affiche.aspx");
+		}
+
+		private void MyPager_PageChanged(object src, Wuqi.Webdiyer.PageChangedEventArgs e) 
+		{
+			this.MyPager.CurrentPageIndex = e.NewPageIndex;
+			this.BindData();
+		}
+	}
+}

@@ -1,0 +1,51 @@
+using System;
+using System.Web;
+using System.Web.UI;
+using System.Web.UI.WebControls;
+using System.Web.UI.HtmlControls;
+using WelmeZo.Web.WebComponents;
+
+namespace WelmeZo.Web.UserControl
+{
+	/// <summary>
+	///		ForumsBottom 的摘要说明。
+	/// </summary>
+	public class ForumsBottom : System.Web.UI.UserControl
+	{
+		protected static string siteCopy;
+		protected static string siteCopyLink;
+		protected static string siteBeian;
+		
+		private void Page_Load(object sender, System.EventArgs e)
+		{
+			// 在此处放置用户代码以初始化页面
+			if (!IsPostBack)
+			{
+				string filename = Server.MapPath("site.config");
+				siteCopy = WebComponents.GetConfig.GetCopy(filename);
+				siteCopyLink = WebComponents.GetConfig.GetCopyLink(filename);
+				siteBeian = WebComponents.GetConfig.GetBeian(filename);
+			}
+		}
+
+		#region Web 窗体设计器生成的代码
+		override protected void OnInit(EventArgs e)
+		{
+			//
+			// CODEGEN: 该调用是 ASP.NET Web 窗体设计器所必需的。
+			//
+			InitializeComponent();
+			base.OnInit(e);
+		}
+		
+		/// <summary>
+		/// 设计器支持所需的方法 - 不要使用代码编辑器 
+		/// 修改此方法的内容。
+		/// </summary>
+		private void InitializeComponent()
+		{    
+			this.Load += new System.EventHandler(this.Page_Load);
+		}
+		#endregion
+	}
+}
