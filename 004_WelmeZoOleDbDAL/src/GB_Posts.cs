@@ -107,7 +107,7 @@ namespace WelmeZo.OleDbDAL
 			strSql.Append("update GB_Posts set ");
 			strSql.Append("ThreadID=" + model.ThreadID + ",");
 			strSql.Append("UserFace='" + Quote(model.UserFace) + "',");
-			strSql.Append("IsAdmin=" + model.IsAdmin + ",");
+			strSql.Append("IsAdmin='" + Quote(model.IsAdmin) + "',");
 			strSql.Append("UserName='" + Quote(model.UserName) + "',");
 			strSql.Append("PostSubject='" + Quote(model.PostSubject) + "',");
 			strSql.Append("PostContent='" + model.PostContent + "',");
