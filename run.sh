@@ -53,7 +53,7 @@ start_site() {
 	nginx -e "$RUN/error.log" -c "$RUN/nginx.conf"
 	local i
 	for i in $(seq 1 60); do
-		curl -s -o /dev/null "http://127.0.0.1:$PORT/ShowForums.aspx" && break
+		curl -sf -o /dev/null "http://127.0.0.1:$PORT/ShowForums.aspx" && break
 		sleep 1
 	done
 	echo "WelmeZo: http://127.0.0.1:$PORT/"

@@ -31,5 +31,18 @@ namespace WelmeZo.OleDbDAL
             return str;
         }
 
+        /// <summary>
+        /// 显示用的IP地址：隐去最后一段，如 192.168.1.*
+        /// </summary>
+        public static String FormatIp(String ip)
+        {
+            int i = ip.LastIndexOfAny(new char[] { '.', ':' });
+            if (i < 0)
+            {
+                return ip;
+            }
+            return ip.Substring(0, i + 1) + "*";
+        }
+
     }
 }

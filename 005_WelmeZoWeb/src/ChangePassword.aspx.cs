@@ -69,11 +69,11 @@ namespace WelmeZo.Web
 			passwordold = FormsAuthentication.HashPasswordForStoringInConfigFile(passwordold, "MD5");
 			passwordnew = FormsAuthentication.HashPasswordForStoringInConfigFile(passwordnew, "MD5");
 
-			AccountController controllerchange = new AccountController();
+			Account controllerchange = new Account();
 			if (controllerchange.UpdatePassword(uname, passwordold, passwordnew))
 			{
 				Response.Write("<script language='javascript'>alert('密码信息修改成功！');</script>");
-				Response.Redirect("welcome.aspx");
+				Response.Redirect("Welcome.aspx");
 			}
 			else
 			{

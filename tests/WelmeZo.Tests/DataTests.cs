@@ -30,6 +30,18 @@ namespace WelmeZo.Tests
 			return post.ThreadID;
 		}
 
+		internal static WelmeZo.Model.GB_Posts NewReply(int threadId, string content)
+		{
+			WelmeZo.Model.GB_Posts reply = new WelmeZo.Model.GB_Posts();
+			reply.ThreadID = threadId;
+			reply.UserName = "replier";
+			reply.PostSubject = "re";
+			reply.PostContent = content;
+			reply.IsAdmin = "嘉宾";
+			Assert.True(new WelmeZo.BLL.GB_Posts().Add(reply));
+			return reply;
+		}
+
 		[Fact]
 		public void TopicIsAddedWithItsFirstPostUpdatedAndDeletedWithItsPosts()
 		{
@@ -62,13 +74,7 @@ namespace WelmeZo.Tests
 		{
 			WelmeZo.BLL.GB_Posts posts = new WelmeZo.BLL.GB_Posts();
 			int id = NewTopic(NewName(), "topic");
-			WelmeZo.Model.GB_Posts reply = new WelmeZo.Model.GB_Posts();
-			reply.ThreadID = id;
-			reply.UserName = "replier";
-			reply.PostSubject = "re";
-			reply.PostContent = "reply";
-			reply.IsAdmin = "嘉宾";
-			Assert.True(posts.Add(reply));
+			NewReply(id, "reply");
 			Assert.Equal(1, Replies(id));
 
 			IList list = posts.ShowPage(10, 1, "ThreadID=" + id);
@@ -90,7 +96,7 @@ namespace WelmeZo.Tests
 			new WelmeZo.BLL.GB_Topic().Delete(id);
 		}
 
-		private static int Replies(int id)
+		internal static int Replies(int id)
 		{
 			return ((WelmeZo.Model.GB_Topic)new WelmeZo.BLL.GB_Topic().ShowPage(1, 1, "ID=" + id)[0]).Replies;
 		}

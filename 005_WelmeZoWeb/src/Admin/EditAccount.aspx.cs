@@ -77,7 +77,7 @@ namespace WelmeZo.Web.Admin
 
 		private void BtnEditAccount_Click(object sender, System.EventArgs e)
 		{
-			AccountController controllerModify = new AccountController();
+			Account controllerModify = new Account();
 			Account account = new Account();
 			AccountInfo theaccount = new AccountInfo();
 			theaccount.id = int.Parse(Request.Cookies["sUsernameID"].Value.ToString());
@@ -94,7 +94,7 @@ namespace WelmeZo.Web.Admin
 			theaccount.BlogUrl = TxtBlog.Text;
 			theaccount.UserFace = TxtUserFace.Text;
 
-			if (controllerModify.UpdateAccount(theaccount))
+			if (controllerModify.Update(theaccount))
 			{
 				Response.Cookies["UserfaceDefault"].Value = theaccount.UserFace;
 				Response.Cookies["ObnoLiaEmail"].Value = theaccount.EmailId;

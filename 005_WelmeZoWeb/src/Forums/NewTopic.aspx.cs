@@ -164,7 +164,7 @@ namespace WelmeZo.Web.Forums
 		  string blogtext;
 		  WelmeZo.Model.GB_Posts model=new WelmeZo.Model.GB_Posts();
 		  content=WelmeZo.Web.WebComponents.CleanString.StripScript(FtbComment.Text);
-		  content=WelmeZo.Web.WebComponents.StrCode.StrEncode(content);               
+		  content=WelmeZo.OleDbDAL.StrCode.StrEncode(content);               
 		  model.UserName =WelmeZo.Web.WebComponents.CleanString.InputText(TxtUserName.Text.Trim(),25);
 		  userface=Request.Params["UserFace"].ToString();
 		  if(userface!="")
@@ -192,7 +192,7 @@ namespace WelmeZo.Web.Forums
 		  }
 		  model.IsTopic=1;
 		  topic=WelmeZo.Web.WebComponents.CleanString.StripScript(TxtTopic.Text.Trim());
-		  model.PostSubject=WelmeZo.Web.WebComponents.StrCode.StrEncode(topic);
+		  model.PostSubject=WelmeZo.OleDbDAL.StrCode.StrEncode(topic);
 		  model.PostContent =content;
 		  model.PostIP=Request.UserHostAddress.ToString();
 		  qqtext=TxtQQ.Text.Trim();

@@ -200,10 +200,10 @@ namespace WelmeZo.Web.Forums
 		  string blogtext;
 		  WelmeZo.Model.GB_Posts model=new WelmeZo.Model.GB_Posts();
 		  content=WelmeZo.Web.WebComponents.CleanString.StripScript(FtbComment.Text);
-		  content=WelmeZo.Web.WebComponents.StrCode.StrEncode(content);
+		  content=WelmeZo.OleDbDAL.StrCode.StrEncode(content);
 		  topic=WelmeZo.Web.WebComponents.CleanString.StripScript(TxtTopic.Text.Trim());      
 		  topic=TxtTopic.Text.Trim(); 
-		  topic=WelmeZo.Web.WebComponents.StrCode.StrEncode(TxtTopic.Text);   
+		  topic=WelmeZo.OleDbDAL.StrCode.StrEncode(TxtTopic.Text);   
 		  model.UserName =WelmeZo.Web.WebComponents.CleanString.InputText(TxtUserName.Text.Trim(),25);
 		  userface=Request.Params["UserFace"].ToString();
 		  if(userface!="")
@@ -272,7 +272,7 @@ namespace WelmeZo.Web.Forums
 				Response.Cookies["ObnoLiaBlog"].Value=null; 
 		    	    }
 		    	    Response.Write("<script language='javascript'>alert('回复成功');</script>");
-		    	    Response.Redirect("Showpost.aspx?id="+ThreadID.ToString());
+		    	    Response.Redirect("ShowPost.aspx?id="+ThreadID.ToString());
 		    	    }
 		    	    catch
 		    	    {

@@ -190,7 +190,7 @@ namespace WelmeZo.Web.Forums
 				else
 					LabQQ.Visible = false;
                 // Reformats the IP text that the item template already bound into the label.
-                LabelPostIP.Text = WebComponents.StrCode.FormatIp(LabelPostIP.Text);
+                LabelPostIP.Text = WelmeZo.OleDbDAL.StrCode.FormatIp(LabelPostIP.Text);
 			}
 		}
 
