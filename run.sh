@@ -36,9 +36,13 @@ build() {
 }
 
 stop_site() {
-	local f
+	local f pid
 	for f in "$RUN/nginx.pid" "$RUN/fastcgi.pid"; do
-		if [ -f "$f" ]; then kill "$(cat "$f")" 2>/dev/null || true; rm -f "$f"; fi
+		[ -f "$f" ] || continue
+		pid=$(cat "$f")
+		kill "$pid" 2>/dev/null || true
+		while kill -0 "$pid" 2>/dev/null; do sleep 0.2; done
+		rm -f "$f"
 	done
 }
 
