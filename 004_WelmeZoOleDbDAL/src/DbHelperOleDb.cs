@@ -95,10 +95,13 @@ namespace WelmeZo.OleDbDAL
 		}
 
 		/// <summary>
-		/// 发表新主题：在一个事务中写入主题与它的第一个贴子，贴子的 ThreadID 为新主题的 ID
+		/// 发表新主题：在一个事务中写入主题与它的第一个贴子，贴子的 ThreadID 为新主题的 ID。
+		/// 标题与内容经 StrEncode 把 ' 写成了 ''，这里用参数写入，先还原为 '
 		/// </summary>
 		public static bool AddTopicTran(WelmeZo.Model.GB_Posts model)
 		{
+			string subject = model.PostSubject.Replace("''", "'");
+			string content = model.PostContent.Replace("''", "'");
 			using (DbConnection connection = CreateConnection())
 			{
 				connection.Open();
@@ -106,10 +109,10 @@ namespace WelmeZo.OleDbDAL
 				try
 				{
 					CreateCommand(connection, trans, "insert into GB_Topic(Topic,UserName,LastName,QqId,EmailId,BlogUrl) values (?,?,?,?,?,?)",
-						new object[] { model.PostSubject, model.UserName, model.UserName, model.QqId, model.EmailId, model.BlogUrl }).ExecuteNonQuery();
+						new object[] { subject, model.UserName, model.UserName, model.QqId, model.EmailId, model.BlogUrl }).ExecuteNonQuery();
 					model.ThreadID = Convert.ToInt32(CreateCommand(connection, trans, "select max(ID) from GB_Topic", new object[0]).ExecuteScalar());
 					CreateCommand(connection, trans, "insert into GB_Posts(ThreadID,UserFace,IsTopic,IsAdmin,UserName,PostSubject,PostContent,PostIP,QqId,EmailId,BlogUrl) values (?,?,?,?,?,?,?,?,?,?,?)",
-						new object[] { model.ThreadID, model.UserFace, model.IsTopic, model.IsAdmin, model.UserName, model.PostSubject, model.PostContent, model.PostIP, model.QqId, model.EmailId, model.BlogUrl }).ExecuteNonQuery();
+						new object[] { model.ThreadID, model.UserFace, model.IsTopic, model.IsAdmin, model.UserName, subject, content, model.PostIP, model.QqId, model.EmailId, model.BlogUrl }).ExecuteNonQuery();
 					trans.Commit();
 					return true;
 				}

@@ -12,18 +12,19 @@ namespace WelmeZo.Tests
 		public void NewTopicShowsOnTheBoardOpensWithItsFirstPostAndIsRemembered()
 		{
 			string user = DataTests.NewName();
-			string subject = DataTests.NewName();
+			string subject = DataTests.NewName() + "'s";
 			Site site = new Site();
 			site.Get("NewTopic.aspx");
 			site.Post("NewTopic.aspx", "TxtUserName", user, "TxtTopic", subject, "UserFace", "images/head/3.gif",
 				"TxtQQ", "123456", "TxtEmail", "a@b.cn", "TxtBlog", "http://blog.example/",
-				"FtbComment", "<b>hello</b><script>alert(1)</script>", "RememberMe", "on", "BtnNewTopic", "发表");
+				"FtbComment", "<b>it's fine</b><script>alert(1)</script>", "RememberMe", "on", "BtnNewTopic", "发表");
 			Assert.Equal("/ShowForums.aspx", site.Address.AbsolutePath);
 			Assert.Contains(">" + subject + "<", site.Html);
 
 			int id = ((WelmeZo.Model.GB_Topic)new WelmeZo.BLL.GB_Topic().ShowPage(1, 1, "UserName='" + user + "'")[0]).ID;
 			string html = site.Get("ShowPost.aspx?id=" + id);
-			Assert.Contains("<div><b>hello</b></div>", html);
+			Assert.Contains("<div><b>it's fine</b></div>", html);
+			Assert.Contains(">" + subject + "<", html);
 			Assert.Contains("<img src=\"images/head/3.gif\"", html);
 
 			html = site.Get("NewTopic.aspx");
@@ -37,14 +38,16 @@ namespace WelmeZo.Tests
 		[Fact]
 		public void ReplyRaisesTheTopicsRepliesAndShowsOnItsLastPage()
 		{
-			int id = DataTests.NewTopic(DataTests.NewName(), "subject");
+			int id = DataTests.NewTopic(DataTests.NewName(), "it's");
 			Site site = new Site();
-			Assert.Contains("value=\"回复：subject\"", site.Get("ReTopic.aspx?id=" + id));
-			site.Post("ReTopic.aspx?id=" + id, "TxtUserName", "replier", "TxtTopic", "回复：subject", "UserFace", "",
+			Assert.Contains("value=\"回复：it&#39;s\"", site.Get("ReTopic.aspx?id=" + id));
+			site.Post("ReTopic.aspx?id=" + id, "TxtUserName", "replier", "TxtTopic", "回复：it's", "UserFace", "",
 				"FtbComment", "my reply", "BtnReTopic", "发表");
 			Assert.Equal("/ShowPost.aspx", site.Address.AbsolutePath);
 			Assert.Equal(1, DataTests.Replies(id));
-			Assert.Contains("my reply", site.Get("ShowPost.aspx?id=" + id + "&Goto=lastpost"));
+			string html = site.Get("ShowPost.aspx?id=" + id + "&Goto=lastpost");
+			Assert.Contains("<h4>回复：it's</h4>", html);
+			Assert.Contains("my reply", html);
 		}
 
 		[Fact]

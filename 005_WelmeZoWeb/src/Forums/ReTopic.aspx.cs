@@ -204,6 +204,7 @@ namespace WelmeZo.Web.Forums
 		  topic=WelmeZo.Web.WebComponents.CleanString.StripScript(TxtTopic.Text.Trim());      
 		  topic=TxtTopic.Text.Trim(); 
 		  topic=WelmeZo.OleDbDAL.StrCode.StrEncode(TxtTopic.Text);   
+		  topic=topic.Replace("''","'");	//GB_Posts.Add 写标题时自己把 ' 写成 ''
 		  model.UserName =WelmeZo.Web.WebComponents.CleanString.InputText(TxtUserName.Text.Trim(),25);
 		  userface=Request.Params["UserFace"].ToString();
 		  if(userface!="")
