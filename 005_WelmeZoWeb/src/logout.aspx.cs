@@ -5,13 +5,15 @@ using System.Web.Security;
 namespace WelmeZo.Web
 {
 	/// <summary>
-	/// logout 的摘要说明：退出登录，回到论坛首页。
+	/// logout 的摘要说明：退出登录，清除登录时写下的 IsAdmin 与 sUsernameID，回到论坛首页。
 	/// </summary>
 	public class logout : System.Web.UI.Page
 	{
 		private void Page_Load(object sender, System.EventArgs e)
 		{
 			FormsAuthentication.SignOut();
+			Response.Cookies["IsAdmin"].Expires = DateTime.Now.AddDays(-1);
+			Response.Cookies["sUsernameID"].Expires = DateTime.Now.AddDays(-1);
 			Response.Redirect("ShowForums.aspx");
 		}
 

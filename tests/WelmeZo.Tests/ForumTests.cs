@@ -127,6 +127,11 @@ namespace WelmeZo.Tests
 
 			site.Get("logout.aspx");
 			Assert.Contains("href='login.aspx'>版主管理", site.Html);
+			string user = DataTests.NewName();
+			site.Get("NewTopic.aspx");
+			site.Post("NewTopic.aspx", "TxtUserName", user, "TxtTopic", "after logout", "UserFace", "", "FtbComment", "text", "BtnNewTopic", "发表");
+			int id = ((WelmeZo.Model.GB_Topic)new WelmeZo.BLL.GB_Topic().ShowPage(1, 1, "UserName='" + user + "'")[0]).ID;
+			Assert.Contains("<b>" + user + "</b> (嘉宾)", site.Get("ShowPost.aspx?id=" + id));
 		}
 
 		[Fact]
