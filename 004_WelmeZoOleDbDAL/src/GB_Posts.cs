@@ -13,14 +13,14 @@ namespace WelmeZo.OleDbDAL
 	{
 		#region  BasicMethod
 		/// <summary>
-		/// 得到最小的贴子ID
+		/// 得到该主题最小的贴子ID
 		/// </summary>
 		public int GetMinId(int ThreadID)
 		{
 			
 			StringBuilder strSql=new StringBuilder();
-			strSql.Append("select min(ID) from GB_Posts");
-			object obj = DbHelperOleDb.GetSingle(strSql.ToString());
+			strSql.Append("select min(ID) from GB_Posts where ThreadID=?");
+			object obj = DbHelperOleDb.GetSingle(strSql.ToString(),ThreadID);
 			if (obj == null)
 			{
 				return -1;

@@ -17,7 +17,7 @@ namespace WelmeZo.OleDbDAL
             str = str.Replace("<", "&lt;");
             str = str.Replace(">", "&gt;");
             str = str.Replace("\n", "<br>");
-            str = str.Replace("\r\n", "");
+            str = str.Replace("\r", "");
             return str;
         }
 

@@ -80,6 +80,7 @@ namespace WelmeZo.Tests
 			IList list = posts.ShowPage(10, 1, "ThreadID=" + id);
 			Assert.Equal(2, list.Count);
 			int replyId = ((WelmeZo.Model.GB_Posts)list[1]).ID;
+			Assert.Equal(((WelmeZo.Model.GB_Posts)list[0]).ID, new WelmeZo.OleDbDAL.GB_Posts().GetMinId(id));
 			Assert.True(posts.Exists(replyId));
 			WelmeZo.Model.GB_Posts model = posts.GetModel(replyId);
 			Assert.Equal("reply", model.PostContent);
