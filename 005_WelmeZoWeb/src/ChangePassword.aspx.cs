@@ -29,7 +29,7 @@ namespace WelmeZo.Web
 			// 在此处放置用户代码以初始化页面
 			if (Request.IsAuthenticated)
 			{
-				TxtUserName.Text = Request.Cookies["sUsername"].Value;
+				TxtUserName.Text = Server.HtmlEncode(Request.Cookies["sUsername"].Value);
 			}
 			else
 			{
@@ -61,7 +61,11 @@ namespace WelmeZo.Web
 
 		private void BtnChange_Click(object sender, System.EventArgs e)
 		{
-			string uname = TxtUserName.Text.Trim();
+			if (!Page.IsValid)
+			{
+				return;
+			}
+			string uname = Request.Cookies["sUsername"].Value.Trim();
 			string passwordold = TxtOld.Text.Trim();
 			string passwordnew = TxtNew.Text.Trim();
 
@@ -72,8 +76,8 @@ namespace WelmeZo.Web
 			Account controllerchange = new Account();
 			if (controllerchange.UpdatePassword(uname, passwordold, passwordnew))
 			{
-				Response.Write("<script language='javascript'>alert('密码信息修改成功！');</script>");
-				Response.Redirect("Welcome.aspx");
+				Response.Write("<script language='javascript'>alert('密码信息修改成功！');location.href='Welcome.aspx';</script>");
+				Response.End();
 			}
 			else
 			{

@@ -122,12 +122,23 @@ namespace WelmeZo.Tests
 			Assert.Equal("http://blog.example/", account.BlogUrl);
 
 			site.Get("Admin/ChangePassword.aspx");
+			site.Post("Admin/ChangePassword.aspx", "TxtOld", "secret1", "TxtNew", "secret2", "TxtNew1", "secret3", "BtnChange", "修改");
+			Assert.NotNull(accounts.Login(name, FormsAuthentication.HashPasswordForStoringInConfigFile("secret1", "MD5")));
 			site.Post("Admin/ChangePassword.aspx", "TxtOld", "wrong", "TxtNew", "secret2", "TxtNew1", "secret2", "BtnChange", "修改");
 			Assert.Contains("alert('原密码错误！')", site.Html);
 			site.Post("Admin/ChangePassword.aspx", "TxtOld", "secret1", "TxtNew", "secret2", "TxtNew1", "secret2", "BtnChange", "修改");
-			Assert.Equal("/Admin/Welcome.aspx", site.Address.AbsolutePath);
+			Assert.Contains("alert('密码信息修改成功！');location.href='Welcome.aspx';", site.Html);
 			Assert.Null(new Site().LogIn(name, "secret1").Cookie("sUsername"));
 			Assert.Equal(name, new Site().LogIn(name, "secret2").Cookie("sUsername"));
+
+			string otherName = DataTests.NewName();
+			accounts.Insert(new AccountInfo(0, otherName, "HASH", 0));
+			AccountInfo other = accounts.Login(otherName, "HASH");
+			site.SetCookie("sUsernameID", other.id.ToString());
+			Assert.DoesNotContain("value=\"" + otherName + "\"", site.Get("Admin/EditAccount.aspx"));
+			site.Post("Admin/EditAccount.aspx", "TxtQQ", "654321", "TxtUserFace", "images/head/2.gif", "BtnEditAccount", "修改");
+			Assert.Equal(0, accounts.GetModel(other.id).QqId);
+			accounts.Delete(other.id);
 			accounts.Delete(account.id);
 		}
 

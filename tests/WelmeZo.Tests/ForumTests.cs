@@ -124,10 +124,19 @@ namespace WelmeZo.Tests
 			Assert.Equal("1", site.Cookie("IsAdmin"));
 			Assert.Equal("images/head/1.gif", site.Cookie("UserfaceDefault"));
 			Assert.NotNull(site.Cookie("sUsernameID"));
+			string subject = DataTests.NewName();
+			site.Get("NewTopic.aspx");
+			site.Post("NewTopic.aspx", "TxtTopic", subject, "UserFace", "", "FtbComment", "text", "BtnNewTopic", "发表");
+			int topic = ((WelmeZo.Model.GB_Topic)new WelmeZo.BLL.GB_Topic().ShowPage(1, 1, "Topic='" + subject + "'")[0]).ID;
+			Assert.Contains("<b>admin</b> (管理员)", site.Get("ShowPost.aspx?id=" + topic));
+			site.SetCookie("sUsername", "a<b");
+			Assert.Contains("&raquo;a&lt;b</SPAN>", site.Get("NewTopic.aspx"));
+			site.SetCookie("sUsername", "admin");
 
 			site.Get("logout.aspx");
 			Assert.Contains("href='login.aspx'>版主管理", site.Html);
 			string user = DataTests.NewName();
+			site.SetCookie("IsAdmin", "1");
 			site.Get("NewTopic.aspx");
 			site.Post("NewTopic.aspx", "TxtUserName", user, "TxtTopic", "after logout", "UserFace", "", "FtbComment", "text", "BtnNewTopic", "发表");
 			int id = ((WelmeZo.Model.GB_Topic)new WelmeZo.BLL.GB_Topic().ShowPage(1, 1, "UserName='" + user + "'")[0]).ID;

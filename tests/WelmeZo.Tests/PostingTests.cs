@@ -41,12 +41,14 @@ namespace WelmeZo.Tests
 			int id = DataTests.NewTopic(DataTests.NewName(), "it's");
 			Site site = new Site();
 			Assert.Contains("value=\"回复：it&#39;s\"", site.Get("ReTopic.aspx?id=" + id));
-			site.Post("ReTopic.aspx?id=" + id, "TxtUserName", "replier", "TxtTopic", "回复：it's", "UserFace", "",
+			site.SetCookie("IsAdmin", "1");
+			site.Post("ReTopic.aspx?id=" + id, "TxtUserName", "replier", "TxtTopic", "回复：it's!", "UserFace", "",
 				"FtbComment", "my reply", "BtnReTopic", "发表");
 			Assert.Equal("/ShowPost.aspx", site.Address.AbsolutePath);
 			Assert.Equal(1, DataTests.Replies(id));
 			string html = site.Get("ShowPost.aspx?id=" + id + "&Goto=lastpost");
-			Assert.Contains("<h4>回复：it's</h4>", html);
+			Assert.Contains("<h4>回复：it's!</h4>", html);
+			Assert.Contains("<b>replier</b> (嘉宾)", html);
 			Assert.Contains("my reply", html);
 		}
 

@@ -53,6 +53,11 @@ namespace WelmeZo.Tests
 			return cookie == null ? null : HttpUtility.UrlDecode(cookie.Value);
 		}
 
+		internal void SetCookie(string name, string value)
+		{
+			cookies.Add(new Uri(Url), new Cookie(name, value));
+		}
+
 		internal Site LogIn(string username, string password)
 		{
 			Get("login.aspx");

@@ -37,6 +37,10 @@ namespace WelmeZo.Web.Admin
 				
 					Account accountinfo = new Account();
 					AccountInfo account = accountinfo.GetModel(myid);
+					if (account == null || account.username != User.Identity.Name)
+					{
+						return;
+					}
 				
 
 					TxtUserName.Text = account.username;
@@ -80,7 +84,17 @@ namespace WelmeZo.Web.Admin
 			Account controllerModify = new Account();
 			Account account = new Account();
 			AccountInfo theaccount = new AccountInfo();
+			if (!Page.IsValid)
+			{
+				return;
+			}
 			theaccount.id = int.Parse(Request.Cookies["sUsernameID"].Value.ToString());
+			AccountInfo owner = account.GetModel(theaccount.id);
+			if (owner == null || owner.username != User.Identity.Name)
+			{
+				Response.Write("<script language='javascript'>alert('信息修改失败！');</script>");
+				return;
+			}
 			theaccount.username = TxtUserName.Text;
 			if (TxtQQ.Text.Length >= 5)
 			{

@@ -175,7 +175,7 @@ namespace WelmeZo.Web.Forums
 		  {
 		  	     model.UserFace =UserfaceDefault; 
 		  }
-		  if(Request.Cookies["IsAdmin"]!=null)
+		  if(Request.IsAuthenticated && Request.Cookies["IsAdmin"]!=null)
 		  {
 		  	if(Request.Cookies["IsAdmin"].Value.ToString()=="1")
 		  	{
@@ -198,7 +198,7 @@ namespace WelmeZo.Web.Forums
 		  qqtext=TxtQQ.Text.Trim();
 		  emailtext=TxtEmail.Text.Trim();
 		  blogtext=TxtBlog.Text.Trim();
-		  if(qqtext!="")
+		  if(Page.IsValid && qqtext!="")
 		  {
 		            model.QqId=int.Parse(qqtext);
 		  }
@@ -208,7 +208,7 @@ namespace WelmeZo.Web.Forums
 		  }
 		  model.EmailId = emailtext;
 		  model.BlogUrl = blogtext;
-		  if(model.UserName!="" && model.PostSubject!="" && model.PostContent!="")
+		  if(Page.IsValid && model.UserName!="" && model.PostSubject!="" && model.PostContent!="")
 		  {
 		  	try
 		  	{

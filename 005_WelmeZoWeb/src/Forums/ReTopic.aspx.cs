@@ -90,7 +90,10 @@ namespace WelmeZo.Web.Forums
 						model  = bll.GetModel(ThreadID);
 						if(model != null)
 						{
-							TxtTopic.Text = "回复："+model.Topic;
+							if(!IsPostBack)
+							{
+								TxtTopic.Text = "回复："+model.Topic;
+							}
 							
 						}
 						else
@@ -202,8 +205,7 @@ namespace WelmeZo.Web.Forums
 		  content=WelmeZo.Web.WebComponents.CleanString.StripScript(FtbComment.Text);
 		  content=WelmeZo.OleDbDAL.StrCode.StrEncode(content);
 		  topic=WelmeZo.Web.WebComponents.CleanString.StripScript(TxtTopic.Text.Trim());      
-		  topic=TxtTopic.Text.Trim(); 
-		  topic=WelmeZo.OleDbDAL.StrCode.StrEncode(TxtTopic.Text);   
+		  topic=WelmeZo.OleDbDAL.StrCode.StrEncode(topic);   
 		  topic=topic.Replace("''","'");	//GB_Posts.Add 写标题时自己把 ' 写成 ''
 		  model.UserName =WelmeZo.Web.WebComponents.CleanString.InputText(TxtUserName.Text.Trim(),25);
 		  userface=Request.Params["UserFace"].ToString();
@@ -216,7 +218,7 @@ namespace WelmeZo.Web.Forums
 		  	     model.UserFace =UserfaceDefault; 
 		  }
 		  model.ThreadID = ThreadID;
-		  if(Request.Cookies["IsAdmin"]!=null)
+		  if(Request.IsAuthenticated && Request.Cookies["IsAdmin"]!=null)
 		  {
 		  	if(Request.Cookies["IsAdmin"].Value.ToString()=="1")
 		  	{
@@ -238,7 +240,7 @@ namespace WelmeZo.Web.Forums
 		  qqtext=TxtQQ.Text.Trim();
 		  emailtext=TxtEmail.Text.Trim();
 		  blogtext=TxtBlog.Text.Trim();
-		  if(qqtext!="")
+		  if(Page.IsValid && qqtext!="")
 		  {
 		            model.QqId=int.Parse(qqtext);
 		  }
@@ -248,7 +250,7 @@ namespace WelmeZo.Web.Forums
 		  }
 		  model.EmailId = emailtext;
 		  model.BlogUrl = blogtext;
-		  if(model.UserName!="" && model.PostSubject!="" && model.PostContent!="")
+		  if(Page.IsValid && model.UserName!="" && model.PostSubject!="" && model.PostContent!="")
 		  {
 		  	try
 		  	{

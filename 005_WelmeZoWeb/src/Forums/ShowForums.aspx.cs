@@ -53,7 +53,7 @@ namespace WelmeZo.Web.Forums
 	
 		private void BindData()
 		{
-			DataListTopic.DataSource= PostsList.ShowPage(PageSize,MyPager.CurrentPageIndex,strWhere);
+			DataListTopic.DataSource= PostsList.ShowPage(MyPager.PageSize,MyPager.CurrentPageIndex,strWhere);
 			DataListTopic.DataBind();
 			this.MyPager.CustomInfoText="主题总数:<font color=\"blue\"><b>"+this.MyPager.RecordCount.ToString() + "</b></font>";
 			this.MyPager.CustomInfoText+=" 总页数：<font color=\"blue\"><b>"+this.MyPager.PageCount.ToString() + "</b></font>";

@@ -107,7 +107,7 @@ namespace WelmeZo.Web.Forums
 		private void BindData()
 		{
 
-			DataListPosts.DataSource = PostsList.ShowPage(PageSize,MyPager.CurrentPageIndex,strWhere);
+			DataListPosts.DataSource = PostsList.ShowPage(MyPager.PageSize,MyPager.CurrentPageIndex,strWhere);
 			DataListPosts.DataBind();
 			MyPager.CustomInfoText="记录总数:<font color=\"blue\"><b>"+MyPager.RecordCount.ToString() +"</b></font>";
 			MyPager.CustomInfoText +=" 总页数：<font color=\"blue\"><b>"+MyPager.PageCount.ToString() +"</b></font>";

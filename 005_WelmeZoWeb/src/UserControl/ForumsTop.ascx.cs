@@ -11,9 +11,9 @@ namespace WelmeZo.Web.UserControl
 	/// </summary>
 	public class ForumsTop : System.Web.UI.UserControl
 	{
-		protected static string MeunCenter;
-		protected static string LoginStatus;
-		protected static string UserName;		
+		protected string MeunCenter;
+		protected string LoginStatus;
+		protected string UserName;		
 
 		private void Page_Load(object sender, System.EventArgs e)
 		{
@@ -23,7 +23,7 @@ namespace WelmeZo.Web.UserControl
 				LoginStatus = "";
 				if (Request.Cookies["sUsername"] != null)
 				{
-					UserName = Request.Cookies["sUsername"].Value.ToString();
+					UserName = Server.HtmlEncode(Request.Cookies["sUsername"].Value.ToString());
 
 				}
 				else 
