@@ -23,7 +23,12 @@ install_packages() {
 
 start_database() {
 	pg_lsclusters -h | grep -q '^15 *main' || pg_createcluster 15 main
-	pg_lsclusters -h | grep -q '^15 *main.*online' || pg_ctlcluster 15 main start
+	if ! pg_lsclusters -h | grep -q '^15 *main.*online'; then
+		# a machine stopped without shutting PostgreSQL down leaves its socket lock, naming a pid that may now be another process
+		local lock=/var/run/postgresql/.s.PGSQL.5432.lock
+		[ -f "$lock" ] && ! ps -p "$(head -1 "$lock")" -o comm= | grep -q postgres && rm -f "$lock" /var/run/postgresql/.s.PGSQL.5432
+		pg_ctlcluster 15 main start
+	fi
 	su postgres -c "psql -tAc \"select 1 from pg_roles where rolname='welmezo'\"" | grep -q 1 \
 		|| su postgres -c "psql -qc \"create role welmezo login password 'welmezo'\""
 	su postgres -c "psql -tAc \"select 1 from pg_database where datname='welmezo'\"" | grep -q 1 \
