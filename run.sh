@@ -54,9 +54,9 @@ stop_site() {
 start_site() {
 	stop_site
 	mkdir -p "$RUN"
-	sed -e "s|@PORT@|$PORT|; s|@FCGI_PORT@|$FCGI_PORT|; s|@RUN@|$RUN|g; s|@ROOT@|$ROOT/005_WelmeZoWeb/src|" \
+	sed -e "s|@PORT@|$PORT|; s|@FCGI_PORT@|$FCGI_PORT|; s|@RUN@|$RUN|g; s|@ROOT@|$ROOT/WelmeZo.Web|" \
 		nginx.conf > "$RUN/nginx.conf"
-	fastcgi-mono-server4 /applications=/:"$ROOT/005_WelmeZoWeb/src" /socket=tcp:127.0.0.1:"$FCGI_PORT" \
+	fastcgi-mono-server4 /applications=/:"$ROOT/WelmeZo.Web" /socket=tcp:127.0.0.1:"$FCGI_PORT" \
 		> "$RUN/fastcgi.log" 2>&1 &
 	echo $! > "$RUN/fastcgi.pid"
 	nginx -e "$RUN/error.log" -c "$RUN/nginx.conf"

@@ -15,7 +15,7 @@ namespace WelmeZo.Tests
 	internal class Site
 	{
 		internal static readonly string Url = Environment.GetEnvironmentVariable("WELMEZO_URL") ?? "http://127.0.0.1:8080/";
-		internal static readonly string Root = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "../../../../../005_WelmeZoWeb/src/");
+		internal static readonly string Root = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "../../../../../WelmeZo.Web/");
 		private CookieContainer cookies = new CookieContainer();
 		internal string Html;
 		internal Uri Address;
