@@ -7,21 +7,21 @@ namespace WelmeZo.DALFactory
 	{
 		public static WelmeZo.IDAL.IGB_Affiche Create()
 		{
-			string path = ConfigurationSettings.AppSettings["DAL"];
-			string class_name = path+".GB_Affiche";
-			object objType = DataCache.GetCache(class_name);	//从缓存读取
-			if (objType==null)
+			string dalName = ConfigurationSettings.AppSettings["DAL"];
+			string class_name = dalName+".GB_Affiche";
+			object objDal = DataCache.GetCache(class_name);	//从缓存读取
+			if (objDal==null)
 			{
 				try
 				{
-					objType = Assembly.Load(path).CreateInstance(class_name);
-					DataCache.SetCache(class_name, objType);		// 写入缓存
+					objDal = Assembly.Load(dalName).CreateInstance(class_name);
+					DataCache.SetCache(class_name, objDal);		// 写入缓存
 				}
 				catch{}
 			}
 			
 			// One cached instance is shared by all requests.
-			return (WelmeZo.IDAL.IGB_Affiche)objType;
+			return (WelmeZo.IDAL.IGB_Affiche)objDal;
 		}
 		public GB_Affiche()
 		{

@@ -7,23 +7,23 @@ namespace WelmeZo.DALFactory
 	{
 		public static WelmeZo.IDAL.IUtility Create()
 		{
-			string path = ConfigurationSettings.AppSettings["DAL"];
-			string class_name = path+".Utility";
-			object objType = DataCache.GetCache(class_name);	//从缓存读取
-			if (objType==null)
+			string dalName = ConfigurationSettings.AppSettings["DAL"];
+			string class_name = dalName+".Utility";
+			object objDal = DataCache.GetCache(class_name);	//从缓存读取
+			if (objDal==null)
 			{
 				try
 				{
 					// The DAL setting names both the assembly and the class prefix. A failed load
 					// or a missing type is swallowed, so callers get null.
-					objType = Assembly.Load(path).CreateInstance(class_name);
-					DataCache.SetCache(class_name, objType);		// 写入缓存
+					objDal = Assembly.Load(dalName).CreateInstance(class_name);
+					DataCache.SetCache(class_name, objDal);		// 写入缓存
 				}
 				catch{}
 			}
 			
 			// One cached instance is shared by all requests.
-			return (WelmeZo.IDAL.IUtility)objType;
+			return (WelmeZo.IDAL.IUtility)objDal;
 		}
 		public Utility()
 		{

@@ -86,10 +86,10 @@ namespace WelmeZo.OleDbDAL
 		{
 			using (DbConnection connection = CreateConnection())
 			{
-				DbDataAdapter command = Factory.CreateDataAdapter();
-				command.SelectCommand = CreateCommand(connection, null, SQLString, cmdParms);
+				DbDataAdapter adapter = Factory.CreateDataAdapter();
+				adapter.SelectCommand = CreateCommand(connection, null, SQLString, cmdParms);
 				DataSet ds = new DataSet();
-				command.Fill(ds, (PageIndex - 1) * PageSize, PageSize, "ds");
+				adapter.Fill(ds, (PageIndex - 1) * PageSize, PageSize, "ds");
 				return ds;
 			}
 		}

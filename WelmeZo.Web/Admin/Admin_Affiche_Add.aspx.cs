@@ -20,7 +20,7 @@ namespace WelmeZo.Web.Admin
 		protected System.Web.UI.WebControls.TextBox TxtEndTime;
 		protected System.Web.UI.WebControls.RequiredFieldValidator RequiredFieldValidator1;
 		protected System.Web.UI.WebControls.Button BtnAddAffiche;
-		protected WelmeZo.BLL.GB_Affiche AfficheInfo = new WelmeZo.BLL.GB_Affiche();
+		protected WelmeZo.BLL.GB_Affiche AfficheList = new WelmeZo.BLL.GB_Affiche();
 		protected System.Web.UI.WebControls.RequiredFieldValidator RequiredFieldValidator2;
 
 		private void Page_Load(object sender, System.EventArgs e)
@@ -69,7 +69,7 @@ namespace WelmeZo.Web.Admin
 			}
 			Affiche.UserName = Request.Cookies["sUsername"].Value.ToString();
 
-			this.AfficheInfo.Add(Affiche);
+			this.AfficheList.Add(Affiche);
 
 			Response.Redirect("Admin_Affiche.aspx");
 		}

@@ -61,11 +61,11 @@ namespace WelmeZo.Web.Admin
             accountinfo.password = FormsAuthentication.HashPasswordForStoringInConfigFile(TxtPassword.Text.Trim(),"MD5");
 			accountinfo.usertype = 0;
 
-			Account accountControlle = new Account();
+			Account accountController = new Account();
 
 			try
 			{
-				if(accountControlle.Insert(accountinfo))    //insert a new Account
+				if(accountController.Insert(accountinfo))    //insert a new Account
 				{
 					Response.Redirect("Admin_Account.aspx");
 				}

@@ -35,8 +35,8 @@ namespace WelmeZo.Web.Admin
 				{
 					myid = int.Parse(Request.Cookies["sUsernameID"].Value.ToString());
 				
-					Account accountinfo = new Account();
-					AccountInfo account = accountinfo.GetModel(myid);
+					Account accountController = new Account();
+					AccountInfo account = accountController.GetModel(myid);
 					if (account == null || account.username != User.Identity.Name)
 					{
 						return;

@@ -17,7 +17,7 @@ namespace WelmeZo.Web.Admin
 	public class Welcome : System.Web.UI.Page
 	{
 
-		protected WelmeZo.BLL.GB_Topic PostsList = new WelmeZo.BLL.GB_Topic();
+		protected WelmeZo.BLL.GB_Topic TopicList = new WelmeZo.BLL.GB_Topic();
 		protected WelmeZo.BLL.Utility RecCount = new WelmeZo.BLL.Utility();
 		protected Wuqi.Webdiyer.AspNetPager MyPager;
 		protected System.Web.UI.WebControls.Label LabelErr;
@@ -65,11 +65,11 @@ namespace WelmeZo.Web.Admin
 		{		
 			if ( Dal == "WelmeZo.SQLServerDAL")
 			{
-				MyDataGrid.DataSource = PostsList.ShowPage(10,MyPager.CurrentPageIndex,FormatSqlDate(0));
+				MyDataGrid.DataSource = TopicList.ShowPage(10,MyPager.CurrentPageIndex,FormatSqlDate(0));
 			}
 			else
 			{
-				MyDataGrid.DataSource = PostsList.ShowPage(10,MyPager.CurrentPageIndex,FormatSqlDate(0));
+				MyDataGrid.DataSource = TopicList.ShowPage(10,MyPager.CurrentPageIndex,FormatSqlDate(0));
 			}
 			
 			MyDataGrid.DataBind();

@@ -21,10 +21,10 @@ namespace WelmeZo.Web.Forums
 		protected Wuqi.Webdiyer.AspNetPager myPagerTop;
 	
 		 protected static int PageSize=10;
-		 protected WelmeZo.BLL.GB_Topic PostsList = new WelmeZo.BLL.GB_Topic();
+		 protected WelmeZo.BLL.GB_Topic TopicList = new WelmeZo.BLL.GB_Topic();
 		 protected WelmeZo.BLL.Utility RecCount =new WelmeZo.BLL.Utility();
 
-		 protected WelmeZo.BLL.GB_Affiche AfficheTitle = new WelmeZo.BLL.GB_Affiche();
+		 protected WelmeZo.BLL.GB_Affiche AfficheList = new WelmeZo.BLL.GB_Affiche();
 		 protected string strWhere;
 		 
 	
@@ -46,18 +46,18 @@ namespace WelmeZo.Web.Forums
 		PageSize=WelmeZo.Web.WebComponents.GetConfig.GetTopicPageSize(filename);
 		MyPager.PageSize=PageSize;
 		myPagerTop.PageSize = PageSize;	
-		LabTitle.Text=AfficheTitle.GetAfficheTitle(0);
+		LabTitle.Text=AfficheList.GetAfficheTitle(0);
 		this.BindData();
 		}
 		}
 	
 		private void BindData()
 		{
-			DataListTopic.DataSource= PostsList.ShowPage(MyPager.PageSize,MyPager.CurrentPageIndex,strWhere);
+			DataListTopic.DataSource= TopicList.ShowPage(MyPager.PageSize,MyPager.CurrentPageIndex,strWhere);
 			DataListTopic.DataBind();
 			this.MyPager.CustomInfoText="主题总数:<font color=\"blue\"><b>"+this.MyPager.RecordCount.ToString() + "</b></font>";
 			this.MyPager.CustomInfoText+=" 总页数：<font color=\"blue\"><b>"+this.MyPager.PageCount.ToString() + "</b></font>";
-			LabTitle.Text=AfficheTitle.GetAfficheTitle(0);
+			LabTitle.Text=AfficheList.GetAfficheTitle(0);
 
 		}
 		private void GetsWhere()

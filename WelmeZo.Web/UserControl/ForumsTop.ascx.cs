@@ -11,7 +11,7 @@ namespace WelmeZo.Web.UserControl
 	/// </summary>
 	public class ForumsTop : System.Web.UI.UserControl
 	{
-		protected string MeunCenter;
+		protected string MenuCenter;
 		protected string LoginStatus;
 		protected string UserName;		
 
@@ -31,13 +31,13 @@ namespace WelmeZo.Web.UserControl
 					UserName = "";
 				
 				}
-				MeunCenter = "<SPAN class='t1'>|</SPAN>&nbsp;<A class='t1' href='Admin/Default.aspx'>系统选项</A> ";
+				MenuCenter = "<SPAN class='t1'>|</SPAN>&nbsp;<A class='t1' href='Admin/Default.aspx'>系统选项</A> ";
 				LoginStatus = "<SPAN class='t1'>&raquo;"+ UserName + "</SPAN><A class='t1' href='logout.aspx'>&nbsp;退出&nbsp;</A><SPAN class='t1'>|</SPAN>";
 
 			}
 			else
 			{
-				MeunCenter = "<SPAN class='t1'>|</SPAN>&nbsp;<A class='t1' href='login.aspx'>版主管理</A> ";
+				MenuCenter = "<SPAN class='t1'>|</SPAN>&nbsp;<A class='t1' href='login.aspx'>版主管理</A> ";
 				LoginStatus = "";
 			}
 		}
