@@ -25,8 +25,7 @@ namespace WelmeZo.BLL
 				return null;
 			}
 			IAccount dal = WelmeZo.DALFactory.Account.Create();
-			AccountInfo model = dal.Login(username,password);
-			return model;
+			return dal.Login(username,password);
 		}
 
 		public bool Insert(AccountInfo account)

@@ -7,15 +7,13 @@ namespace WelmeZo.DALFactory
 	{
 		public static object GetCache(string CacheKey)
 		{
-			System.Web.Caching.Cache objCache = HttpRuntime.Cache;
 			// Returns null when the key is absent or the entry was evicted.
-			return objCache[CacheKey];
+			return HttpRuntime.Cache[CacheKey];
 		}
 		public static void SetCache(string CacheKey, object objObject)
 		{
-			System.Web.Caching.Cache objCache = HttpRuntime.Cache; 
 			// There is no expiry or dependency, so an entry lasts until memory pressure evicts it.
-			objCache.Insert(CacheKey,objObject);
+			HttpRuntime.Cache.Insert(CacheKey,objObject);
 		}
 		public DataCache()
 		{

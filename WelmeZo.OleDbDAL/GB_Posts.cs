@@ -188,7 +188,7 @@ namespace WelmeZo.OleDbDAL
 			IList list = new ArrayList();
 			string SQL0;
 			DateTime PostTime;
-			DataSet ds = new DataSet();
+			DataSet ds;
 
 
 			SQL0 = "select * from GB_Posts where " + strWhere + " order by id asc";
@@ -196,7 +196,6 @@ namespace WelmeZo.OleDbDAL
 			for (int j = 0; j < ds.Tables[0].Rows.Count; j++)
 			{
 				WelmeZo.Model.GB_Posts gbP = new WelmeZo.Model.GB_Posts();
-				string PostSubject = Convert.ToString(ds.Tables[0].Rows[j]["PostSubject"]);
 				if (ds.Tables[0].Rows[j]["PostTime"] is System.DBNull)
 				{
 					PostTime = System.DateTime.Now;

@@ -146,7 +146,7 @@ namespace WelmeZo.OleDbDAL
 			string SQL0="select * from GB_Topic where "+strWhere+" order by lasttime desc";
 			string Topic, UserName, LastName;
 			DateTime PostTime, LastTime;
-			DataSet ds = new DataSet();
+			DataSet ds;
 
 			ds = DbHelperOleDb.Query(PageSize,PageIndex,SQL0);
 			for (int j = 0; j < ds.Tables[0].Rows.Count; j++)

@@ -69,9 +69,7 @@ namespace WelmeZo.Web.Admin
 
 				if (checkBoxDel.Checked)
 				{
-					string id = item.Cells[1].Text;
-					int did = int.Parse(id);
-					AfficheList.Delete(did);
+					AfficheList.Delete(int.Parse(item.Cells[1].Text));
 				}
 			}
 			Response.Redirect("Admin_Affiche.aspx");

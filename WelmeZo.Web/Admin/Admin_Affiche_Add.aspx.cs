@@ -27,8 +27,7 @@ namespace WelmeZo.Web.Admin
 		{
 			if(!IsPostBack)
 			{
-					DateTime newtime = System.DateTime.Now;
-					TxtStartTime.Text = newtime.ToShortDateString();
+					TxtStartTime.Text = DateTime.Now.ToShortDateString();
 			}
 		}
 
@@ -67,7 +66,7 @@ namespace WelmeZo.Web.Admin
 			{
 				Affiche.EndTime = "不限";
 			}
-			Affiche.UserName = Request.Cookies["sUsername"].Value.ToString();
+			Affiche.UserName = Request.Cookies["sUsername"].Value;
 
 			this.AfficheList.Add(Affiche);
 

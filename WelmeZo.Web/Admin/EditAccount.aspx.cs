@@ -33,7 +33,7 @@ namespace WelmeZo.Web.Admin
 			{
 				if (Request.Cookies["sUsernameID"] != null)
 				{
-					myid = int.Parse(Request.Cookies["sUsernameID"].Value.ToString());
+					myid = int.Parse(Request.Cookies["sUsernameID"].Value);
 				
 					Account accountController = new Account();
 					AccountInfo account = accountController.GetModel(myid);
@@ -82,14 +82,13 @@ namespace WelmeZo.Web.Admin
 		private void BtnEditAccount_Click(object sender, System.EventArgs e)
 		{
 			Account controllerModify = new Account();
-			Account account = new Account();
 			AccountInfo theaccount = new AccountInfo();
 			if (!Page.IsValid)
 			{
 				return;
 			}
-			theaccount.id = int.Parse(Request.Cookies["sUsernameID"].Value.ToString());
-			AccountInfo owner = account.GetModel(theaccount.id);
+			theaccount.id = int.Parse(Request.Cookies["sUsernameID"].Value);
+			AccountInfo owner = controllerModify.GetModel(theaccount.id);
 			if (owner == null || owner.username != User.Identity.Name)
 			{
 				Response.Write("<script language='javascript'>alert('信息修改失败！');</script>");

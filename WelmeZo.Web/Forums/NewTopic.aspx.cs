@@ -39,24 +39,24 @@ namespace WelmeZo.Web.Forums
 				SetFreeTextBox();
 				if(Request.Cookies["sUsername"]!=null)
 			        {
-			        	if(Request.Cookies["sUsername"].Value.ToString().Length>0)
+			        	if(Request.Cookies["sUsername"].Value.Length>0)
 			        	{
-			        	        	TxtUserName.Text = Request.Cookies["sUsername"].Value.ToString();
-							if(Request.Cookies["UserfaceDefault"].Value.ToString()!="")
+			        	        	TxtUserName.Text = Request.Cookies["sUsername"].Value;
+							if(Request.Cookies["UserfaceDefault"].Value!="")
 							{
-								UserfaceDefault=Request.Cookies["UserfaceDefault"].Value.ToString();
+								UserfaceDefault=Request.Cookies["UserfaceDefault"].Value;
 							}
-						if(Request.Cookies["ObnoLiaEmail"].Value.ToString().Length>3)
+						if(Request.Cookies["ObnoLiaEmail"].Value.Length>3)
 						{
-							TxtEmail.Text=Request.Cookies["ObnoLiaEmail"].Value.ToString();
+							TxtEmail.Text=Request.Cookies["ObnoLiaEmail"].Value;
 						}
-						if(Request.Cookies["ObnoLiaQq"].Value.ToString().Length>=5)
+						if(Request.Cookies["ObnoLiaQq"].Value.Length>=5)
 						{
-							TxtQQ.Text=Request.Cookies["ObnoLiaQq"].Value.ToString();
+							TxtQQ.Text=Request.Cookies["ObnoLiaQq"].Value;
 						}
-						if(Request.Cookies["ObnoLiaBlog"].Value.ToString().Length>5)
+						if(Request.Cookies["ObnoLiaBlog"].Value.Length>5)
 						{
-							TxtBlog.Text=Request.Cookies["ObnoLiaBlog"].Value.ToString();
+							TxtBlog.Text=Request.Cookies["ObnoLiaBlog"].Value;
 						}
 						
 						RememberMe.Checked=true;
@@ -177,7 +177,7 @@ namespace WelmeZo.Web.Forums
 		  }
 		  if(Request.IsAuthenticated && Request.Cookies["IsAdmin"]!=null)
 		  {
-		  	if(Request.Cookies["IsAdmin"].Value.ToString()=="1")
+		  	if(Request.Cookies["IsAdmin"].Value=="1")
 		  	{
 		  		model.IsAdmin ="管理员";
 		  	}
@@ -194,7 +194,7 @@ namespace WelmeZo.Web.Forums
 		  topic=WelmeZo.Web.WebComponents.CleanString.StripScript(TxtTopic.Text.Trim());
 		  model.PostSubject=WelmeZo.OleDbDAL.StrCode.StrEncode(topic);
 		  model.PostContent =content;
-		  model.PostIP=Request.UserHostAddress.ToString();
+		  model.PostIP=Request.UserHostAddress;
 		  qqtext=TxtQQ.Text.Trim();
 		  emailtext=TxtEmail.Text.Trim();
 		  blogtext=TxtBlog.Text.Trim();

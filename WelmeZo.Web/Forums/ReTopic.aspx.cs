@@ -39,21 +39,21 @@ namespace WelmeZo.Web.Forums
 				SetFreeTextBox();
 				if(Request.Cookies["sUsername"]!=null)
 			        {
-			        	if(Request.Cookies["sUsername"].Value.ToString().Length>0)
+			        	if(Request.Cookies["sUsername"].Value.Length>0)
 			        	{
-			        	        	TxtUserName.Text = Request.Cookies["sUsername"].Value.ToString();
-							UserfaceDefault=Request.Cookies["UserfaceDefault"].Value.ToString();
-						if(Request.Cookies["ObnoLiaEmail"].Value.ToString().Length>3)
+			        	        	TxtUserName.Text = Request.Cookies["sUsername"].Value;
+							UserfaceDefault=Request.Cookies["UserfaceDefault"].Value;
+						if(Request.Cookies["ObnoLiaEmail"].Value.Length>3)
 						{
-							TxtEmail.Text=Request.Cookies["ObnoLiaEmail"].Value.ToString();
+							TxtEmail.Text=Request.Cookies["ObnoLiaEmail"].Value;
 						}
-						if(Request.Cookies["ObnoLiaQq"].Value.ToString().Length>=5)
+						if(Request.Cookies["ObnoLiaQq"].Value.Length>=5)
 						{
-							TxtQQ.Text=Request.Cookies["ObnoLiaQq"].Value.ToString();
+							TxtQQ.Text=Request.Cookies["ObnoLiaQq"].Value;
 						}
-						if(Request.Cookies["ObnoLiaBlog"].Value.ToString().Length>5)
+						if(Request.Cookies["ObnoLiaBlog"].Value.Length>5)
 						{
-							TxtBlog.Text=Request.Cookies["ObnoLiaBlog"].Value.ToString();
+							TxtBlog.Text=Request.Cookies["ObnoLiaBlog"].Value;
 						}
 						RememberMe.Checked=true;
 						if(Request.IsAuthenticated==true)
@@ -86,8 +86,7 @@ namespace WelmeZo.Web.Forums
 							Response.End();				
 						}
 						WelmeZo.BLL.GB_Topic bll = new WelmeZo.BLL.GB_Topic();
-						WelmeZo.Model.GB_Topic model = new WelmeZo.Model.GB_Topic();
-						model  = bll.GetModel(ThreadID);
+						WelmeZo.Model.GB_Topic model = bll.GetModel(ThreadID);
 						if(model != null)
 						{
 							if(!IsPostBack)
@@ -220,7 +219,7 @@ namespace WelmeZo.Web.Forums
 		  model.ThreadID = ThreadID;
 		  if(Request.IsAuthenticated && Request.Cookies["IsAdmin"]!=null)
 		  {
-		  	if(Request.Cookies["IsAdmin"].Value.ToString()=="1")
+		  	if(Request.Cookies["IsAdmin"].Value=="1")
 		  	{
 		  		model.IsAdmin ="管理员";
 		  	}
@@ -236,7 +235,7 @@ namespace WelmeZo.Web.Forums
 		  model.IsTopic =0;
 		  model.PostSubject =topic;
 		  model.PostContent =content;
-		  model.PostIP=Request.UserHostAddress.ToString();
+		  model.PostIP=Request.UserHostAddress;
 		  qqtext=TxtQQ.Text.Trim();
 		  emailtext=TxtEmail.Text.Trim();
 		  blogtext=TxtBlog.Text.Trim();

@@ -87,8 +87,7 @@ namespace WelmeZo.Web.Forums
         	protected static string siteTitle;
         	private void GetDateTime()
         	{
-        		DateTime time1=DateTime.Now;
-        		strWelcome = "欢迎您光临！今天是 "+time1.ToString("dddd yyyy-MM-dd HH:mm");	
+        		strWelcome = "欢迎您光临！今天是 "+DateTime.Now.ToString("dddd yyyy-MM-dd HH:mm");	
         	}
 	
 	

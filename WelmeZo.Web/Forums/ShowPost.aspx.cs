@@ -85,8 +85,7 @@ namespace WelmeZo.Web.Forums
 					strWhere=" ThreadID="+myid.ToString();
 					sUrl="ReTopic.aspx?id=" + myid.ToString();
 					WelmeZo.BLL.GB_Topic bll=new WelmeZo.BLL.GB_Topic();
-					WelmeZo.Model.GB_Topic model=new WelmeZo.Model.GB_Topic();
-					model=bll.GetModel(int.Parse(id));
+					WelmeZo.Model.GB_Topic model=bll.GetModel(myid);
 					if(model!=null)
 					{LabNav.Text=model.Topic;LabNavTopic.Text=model.Topic;}
 					else

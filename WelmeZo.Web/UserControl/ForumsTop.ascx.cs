@@ -23,7 +23,7 @@ namespace WelmeZo.Web.UserControl
 				LoginStatus = "";
 				if (Request.Cookies["sUsername"] != null)
 				{
-					UserName = Server.HtmlEncode(Request.Cookies["sUsername"].Value.ToString());
+					UserName = Server.HtmlEncode(Request.Cookies["sUsername"].Value);
 
 				}
 				else 
