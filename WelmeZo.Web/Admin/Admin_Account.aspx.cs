@@ -35,7 +35,7 @@ namespace WelmeZo.Web.Admin
 
 		private void BindData()
 		{		
-			MyDataGrid.DataSource = AccountList.ShowPage(10,MyPager.CurrentPageIndex," 1=1");
+			MyDataGrid.DataSource = AccountList.ShowPage(MyPager.PageSize,MyPager.CurrentPageIndex," 1=1");
 			MyDataGrid.DataBind();
 
 			MyPager.CustomInfoText = "记录总数:<font color=\"blue\"><b>" + MyPager.RecordCount.ToString() + "</b></font>";

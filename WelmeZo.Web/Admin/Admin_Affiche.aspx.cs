@@ -31,7 +31,7 @@ namespace WelmeZo.Web.Admin
 		}
 		private void BindData()
 		{		
-			MyDataGrid.DataSource = AfficheList.ShowPage(10,MyPager.CurrentPageIndex,"1=1");
+			MyDataGrid.DataSource = AfficheList.ShowPage(MyPager.PageSize,MyPager.CurrentPageIndex,"1=1");
 			MyDataGrid.DataBind();
 
 			MyPager.CustomInfoText = "管理员总数:<font color=\"blue\"><b>" + MyPager.RecordCount.ToString() + "</b></font>";

@@ -65,11 +65,11 @@ namespace WelmeZo.Web.Admin
 		{		
 			if ( Dal == "WelmeZo.SQLServerDAL")
 			{
-				MyDataGrid.DataSource = TopicList.ShowPage(10,MyPager.CurrentPageIndex,FormatSqlDate(0));
+				MyDataGrid.DataSource = TopicList.ShowPage(MyPager.PageSize,MyPager.CurrentPageIndex,FormatSqlDate(0));
 			}
 			else
 			{
-				MyDataGrid.DataSource = TopicList.ShowPage(10,MyPager.CurrentPageIndex,FormatSqlDate(0));
+				MyDataGrid.DataSource = TopicList.ShowPage(MyPager.PageSize,MyPager.CurrentPageIndex,FormatSqlDate(0));
 			}
 			
 			MyDataGrid.DataBind();
