@@ -10,7 +10,7 @@ using Xunit;
 namespace WelmeZo.Tests
 {
 	/// <summary>
-	/// The admin area, by HTTP while signed in (jobs A1–A10).
+	/// The admin area, by HTTP while signed in.
 	/// </summary>
 	public class AdminTests
 	{

@@ -5,7 +5,7 @@ using Xunit;
 namespace WelmeZo.Tests
 {
 	/// <summary>
-	/// The forum's pages, used by HTTP as a visitor uses them (jobs F1, F2, F6, F7, F8).
+	/// The forum's pages, used by HTTP as a visitor uses them.
 	/// </summary>
 	public class ForumTests
 	{

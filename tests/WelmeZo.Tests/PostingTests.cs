@@ -4,7 +4,7 @@ using Xunit;
 namespace WelmeZo.Tests
 {
 	/// <summary>
-	/// Posting through the editor pages, by HTTP (jobs F3, F4, F5).
+	/// Posting through the editor pages, by HTTP.
 	/// </summary>
 	public class PostingTests
 	{
